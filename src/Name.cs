@@ -1,0 +1,12 @@
+using UnityEngine;
+
+public class Name : Photon.MonoBehaviour { 
+	public GameObject go;
+	// Use this for initialization
+	void Start () {
+		// Label shows the owning player's name and is set only once, at start.
+		string test = transform.GetComponent<PhotonView> ().owner.name;
+		var textMesh = go.GetComponent (typeof(TextMesh)) as TextMesh;
+		textMesh.text = test;
+	}
+}

@@ -1,0 +1,31 @@
+using UnityEngine;
+
+public class NameTagRotate : Photon.MonoBehaviour {
+	public GameObject NameTag;
+	public GameObject MyCar;
+	
+	private void WhatIsMyCar()
+	{
+		GameObject[] tempCarArray=GameObject.FindGameObjectsWithTag("Car");
+		foreach(GameObject cars in tempCarArray)
+		{
+			// Tests this tag's own view; when ours, the last car found is kept.
+			if (photonView.isMine)
+			{
+				MyCar=cars;
+			}
+		}
+	}
+	
+	void Update () {
+		if (MyCar==null)
+		{
+			WhatIsMyCar();
+		}
+		if (MyCar==null)
+		{
+			return;
+		}
+		NameTag.transform.LookAt(MyCar.transform);
+	}
+}

@@ -1,0 +1,18 @@
+using UnityEngine;
+
+public class Restart : Photon.MonoBehaviour {
+
+	// Update is called once per frame
+	void Update () {
+	
+		if(photonView.isMine){
+			
+			if(Input.GetKeyDown(KeyCode.Backspace)){
+				// Returns the car to the shared spawn point and clears velocity.
+				transform.position = new Vector3(1300.0f, 80.0f, 1050.0f);
+				transform.rotation = Quaternion.Euler(0, 0, 0);
+				rigidbody.velocity = new Vector3(0, 0, 0);
+			}
+		}
+	}
+}
