@@ -9,8 +9,8 @@ public class NameTagRotate : Photon.MonoBehaviour {
 		GameObject[] tempCarArray=GameObject.FindGameObjectsWithTag("Car");
 		foreach(GameObject cars in tempCarArray)
 		{
-			// Tests this tag's own view; when ours, the last car found is kept.
-			if (photonView.isMine)
+			// Keeps the car that this player owns.
+			if (cars.GetComponent<PhotonView>().isMine)
 			{
 				MyCar=cars;
 			}
