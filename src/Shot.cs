@@ -5,7 +5,7 @@ public class Shot : Photon.MonoBehaviour {
 
 	// Update is called once per frame
 	void Update () {
-		if(Input.GetButtonDown("Fire1")){
+		if(photonView.isMine && Input.GetButtonDown("Fire1")){
 			// Spawns at this object's position, aimed along kanon's rotation, for all clients.
 			GameObject bullet = PhotonNetwork.Instantiate ("Bullet", transform.position, kanon.rotation, 0) as GameObject;
 		}

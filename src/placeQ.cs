@@ -3,7 +3,7 @@ using UnityEngine;
 public class placeQ : Photon.MonoBehaviour {
 	public bool lol;
 	void Update () {
-		if (Input.GetKeyDown (KeyCode.Q)) {
+		if (photonView.isMine && Input.GetKeyDown (KeyCode.Q)) {
 			lol = true;
 			// Spawns the Oil prefab on all clients at this position, in group 3.
 			GameObject xoc = (GameObject) PhotonNetwork.Instantiate("Oil", this.transform.position, Quaternion.identity, 3);

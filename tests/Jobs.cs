@@ -11,7 +11,7 @@ public class Jobs {
 		Input.held.Clear();
 	}
 
-	static GameObject Find(string name, string owner = "Ann") => GameObject.all.First(o => o.name == name && o.GetComponent<PhotonView>()?.owner.name == owner);
+	static GameObject Find(string name, string owner = "Ann") => GameObject.all.Single(o => o.name == name && o.GetComponent<PhotonView>()?.owner.name == owner);
 	static void Sees(string expected, string name, string owner = "Ann") => Assert.Contains(expected, Host.Describe(Find(name, owner)));
 	static void Play(string prefab, params string[] lines) {
 		Host.Setup("Ann", prefab, "Bob");
