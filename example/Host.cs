@@ -27,7 +27,6 @@ public static class Host {
 			PhotonNetwork.Instantiate(prefab, new Vector3(1290 - 10 * i, 80, 1050), Quaternion.identity, 0, new PhotonPlayer(others[i]));
 	}
 
-	// Keys held, Name=value axes, OnCollision... messages.
 	public static void Frame(string line) {
 		Input.held.Clear();
 		Input.axes.Clear();
@@ -60,7 +59,6 @@ public static class Host {
 		return vehicle;
 	}
 
-	// A part of the vehicle, with its own PhotonView of the same owner.
 	static GameObject Part(GameObject vehicle, string name) =>
 		PhotonNetwork.Instantiate(name, vehicle.transform.position, Quaternion.identity, 0, vehicle.GetComponent<PhotonView>().owner);
 }

@@ -67,7 +67,7 @@ public class Jobs {
 		Host.Frame("Backspace");
 		Sees("(1300, 80, 1050) turned (0, 0, 0)", "Car");
 		Assert.Equal(new Vector3(), car.rigidbody.velocity);
-		Sees("(0, 36, 0)", "Car", "Bob");
+		Sees("(1290, 80, 1050) turned (0, 0, 0)", "Car", "Bob");
 	}
 
 	[Fact]
