@@ -8,8 +8,6 @@ public class Flip : Photon.MonoBehaviour {
 
 	// Update is called once per frame
 	void Update () {
-	
-		CharacterController controller = GetComponent<CharacterController>();
 
 		if(photonView.isMine && Input.GetKeyDown(KeyCode.E)&&collis==false){
 			// Turns 360 × deltaTime degrees within one frame, e.g. 6 degrees at 60 fps.

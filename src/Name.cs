@@ -5,8 +5,6 @@ public class Name : Photon.MonoBehaviour {
 	// Use this for initialization
 	void Start () {
 		// Label shows the owning player's name and is set only once, at start.
-		string test = transform.GetComponent<PhotonView> ().owner.name;
-		var textMesh = go.GetComponent (typeof(TextMesh)) as TextMesh;
-		textMesh.text = test;
+		go.GetComponent<TextMesh> ().text = transform.GetComponent<PhotonView> ().owner.name;
 	}
 }

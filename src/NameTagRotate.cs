@@ -6,8 +6,7 @@ public class NameTagRotate : Photon.MonoBehaviour {
 	
 	private void WhatIsMyCar()
 	{
-		GameObject[] tempCarArray=GameObject.FindGameObjectsWithTag("Car");
-		foreach(GameObject cars in tempCarArray)
+		foreach(GameObject cars in GameObject.FindGameObjectsWithTag("Car"))
 		{
 			// Keeps the car that this player owns.
 			if (cars.GetComponent<PhotonView>().isMine)

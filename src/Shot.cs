@@ -7,7 +7,7 @@ public class Shot : Photon.MonoBehaviour {
 	void Update () {
 		if(photonView.isMine && Input.GetButtonDown("Fire1")){
 			// Spawns at this object's position, aimed along kanon's rotation, for all clients.
-			GameObject bullet = PhotonNetwork.Instantiate ("Bullet", transform.position, kanon.rotation, 0) as GameObject;
+			PhotonNetwork.Instantiate ("Bullet", transform.position, kanon.rotation, 0);
 		}
 	}
 }

@@ -6,7 +6,7 @@ public class placeQ : Photon.MonoBehaviour {
 		if (photonView.isMine && Input.GetKeyDown (KeyCode.Q)) {
 			lol = true;
 			// Spawns the Oil prefab on all clients at this position, in group 3.
-			GameObject xoc = (GameObject) PhotonNetwork.Instantiate("Oil", this.transform.position, Quaternion.identity, 3);
+			PhotonNetwork.Instantiate("Oil", this.transform.position, Quaternion.identity, 3);
 		}
 	}
 }

@@ -62,7 +62,6 @@ namespace UnityEngine {
 	public class MonoBehaviour : Component { }
 	public class Rigidbody : Component { public Vector3 centerOfMass, velocity; }
 	public class WheelCollider : Component { public float motorTorque, steerAngle; }
-	public class CharacterController : Component { }
 	public class TextMesh : Component { public string text; }
 
 	// No hierarchy.
@@ -97,7 +96,6 @@ namespace UnityEngine {
 
 		public void SetActive(bool value) => activeSelf = value;
 		public T GetComponent<T>() => components.OfType<T>().FirstOrDefault();
-		public Component GetComponent(Type type) => components.FirstOrDefault(type.IsInstanceOfType);
 		public T AddComponent<T>() where T : Component, new() {
 			components.Add(new T { gameObject = this });
 			return (T)components.Last();
