@@ -1,10 +1,10 @@
 using UnityEngine;
 
 public class placeQ : Photon.MonoBehaviour {
-	public bool lol;
+	public bool placed;
 	void Update () {
 		if (photonView.isMine && Input.GetKeyDown (KeyCode.Q)) {
-			lol = true;
+			placed = true;
 			// Spawns the Oil prefab on all clients at this position, in group 3.
 			PhotonNetwork.Instantiate("Oil", this.transform.position, Quaternion.identity, 3);
 		}
